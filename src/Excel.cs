@@ -17,12 +17,15 @@ namespace TextsExtractor
 
             List<String> extracteds = Zip.ExtractArchive(fileName, tmpDir, @"xl/sharedStrings.xml");
 
+            // A workbook with only numbers or inline strings has no sharedStrings.xml: no texts.
+            if (extracteds.Count == 0)
+                return new List<String>();
+
             XmlDocument doc = new XmlDocument();
             XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
             nsmgr.AddNamespace("bk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-            // Assumes the archive yields sharedStrings.xml; an empty result makes this index
-            // throw.
             doc.Load(extracteds[0]);
+            File.Delete(extracteds[0]);
             XmlNodeList items = doc.SelectNodes("//bk:t", nsmgr);
             List<String> strings = new List<string>();
 

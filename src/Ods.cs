@@ -26,6 +26,7 @@ namespace TextsExtractor
                 XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
                 nsmgr.AddNamespace("bk", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
                 doc.Load(item);
+                File.Delete(item);
                 XmlNodeList items = doc.SelectNodes("//bk:p", nsmgr);
 
                 foreach (XmlNode node in items)

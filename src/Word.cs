@@ -26,6 +26,7 @@ namespace TextsExtractor
                 XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
                 nsmgr.AddNamespace("bk", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 doc.Load(item);
+                File.Delete(item);
                 XmlNodeList items = doc.SelectNodes("//bk:t", nsmgr);
 
                 foreach (XmlNode node in items)

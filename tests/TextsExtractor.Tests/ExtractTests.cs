@@ -47,13 +47,14 @@ namespace TextsExtractor.Tests
         }
 
         [Fact]
-        public void Excel_ReadsSharedStrings()
+        public void Excel_ReadsSharedStringsAndNoneWithoutThem()
         {
             String file = WriteZip(".xlsx",
                 "xl/worksheets/sheet1.xml", "<worksheet><v>17</v></worksheet>",
                 "xl/sharedStrings.xml", "<sst xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><si><t>Fruit</t></si><si><t>Ripe pears</t></si></sst>");
 
             Assert.Equal(new List<String> { "Fruit", "Ripe pears" }, TextsExtractor.Extract(file));
+            Assert.Empty(TextsExtractor.Extract(WriteZip(".xlsx", "xl/worksheets/sheet1.xml", "<worksheet><v>17</v></worksheet>")));
         }
 
         [Fact]
